@@ -10,9 +10,10 @@ namespace EMIS_GRPC
         {
             try
             {
+                // Where the stand-in in stubs/EM_PACC is built in (not on Windows), it is taken first.
                 // Passing true makes an unregistered ProgID throw here, before any argument is
                 // read. This means a missing component is reported ahead of bad arguments.
-                object patientAccess = Activator.CreateInstance(Type.GetTypeFromProgID("EM_PACC.PatientAccess", true));
+                object patientAccess = Activator.CreateInstance(Type.GetType("EM_PACC.PatientAccess, EM_PACC") ?? Type.GetTypeFromProgID("EM_PACC.PatientAccess", true));
                 // Positions: args[0] is the database number, args[1] the region, args[2] the port.
                 // args[3] is never read. Fewer than three arguments throws
                 // IndexOutOfRangeException, which the general handler reports.
