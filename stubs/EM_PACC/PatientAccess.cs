@@ -4,6 +4,9 @@
 // patients and a small diary of appointment sessions and slots, dated from the day it starts.
 // Outcomes: InitializeWithID answers 4 and a new session id; the other calls answer 1 when done,
 // 2 with "Access denied" for a session id that it did not issue, and 3 with an error for bad input.
+// Where EM_PACC_API_USER and EM_PACC_API_PASSWORD are set when it is created, those API credentials
+// are required: InitializeWithID answers 1, only Logon with them issues a session id, and FileRecord
+// answers 2 for another API password.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +42,8 @@ namespace EM_PACC
         private readonly List<Slot> slots = new List<Slot>();
         private readonly List<(int PatientId, string MedicalRecord, string AttachmentPath)> records = new List<(int, string, string)>();
         private readonly HashSet<string> issuedSessions = new HashSet<string>();
+        private readonly string apiUsername = Environment.GetEnvironmentVariable("EM_PACC_API_USER") ?? "";
+        private readonly string apiPassword = Environment.GetEnvironmentVariable("EM_PACC_API_PASSWORD") ?? "";
         private string host = "", cdb = "", supplierId = "", userName = "";
         private int currentPatientId;
 
@@ -65,10 +70,30 @@ namespace EM_PACC
             this.supplierId = supplierId;
             this.userName = userName = Environment.UserName;
             sourceSystem = GetType().FullName;
-            sessionId = Guid.NewGuid().ToString();
-            issuedSessions.Add(sessionId);
-            credentialsOutcome = logonOutcome = 4;
-            error1 = error2 = "";
+            error1 = "";
+            if (LogonRequired)
+            {
+                sessionId = "";
+                credentialsOutcome = logonOutcome = 1;
+                error2 = "A logon with the API credentials is needed";
+            }
+            else
+            {
+                sessionId = NewSession();
+                credentialsOutcome = logonOutcome = 4;
+                error2 = "";
+            }
+        }
+
+        public void Logon(string userName, string apiUsername, string apiPassword, ref string sessionId, out string error, out int outcome)
+        {
+            bool valid = LogonRequired && apiUsername == this.apiUsername && apiPassword == this.apiPassword;
+            if (valid)
+            {
+                sessionId = NewSession();
+            }
+            error = valid ? "" : "Wrong API username or password";
+            outcome = valid ? 1 : 3;
         }
 
         public void GetCurrentPatientID(string sessionId, out int patientId, out string error, out int outcome)
@@ -186,6 +211,12 @@ namespace EM_PACC
 
         public void FileRecord(string sessionId, string apiPassword, string patientId, string medicalRecord, string attachmentPath, out string error, out int outcome)
         {
+            if (LogonRequired && apiPassword != this.apiPassword)
+            {
+                error = "Access denied";
+                outcome = 2;
+                return;
+            }
             Answer(sessionId, () =>
             {
                 int id = FindPatient(patientId).Id;
@@ -221,6 +252,18 @@ namespace EM_PACC
                 outcome = 3;
                 return "";
             }
+        }
+
+        private bool LogonRequired
+        {
+            get { return apiUsername != "" && apiPassword != ""; }
+        }
+
+        private string NewSession()
+        {
+            string sessionId = Guid.NewGuid().ToString();
+            issuedSessions.Add(sessionId);
+            return sessionId;
         }
 
         private Patient FindPatient(string patientId)

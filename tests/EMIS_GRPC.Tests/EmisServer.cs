@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using EMISGRPC;
 using Google.Protobuf;
@@ -33,25 +34,31 @@ namespace EMIS_GRPC.Tests
             process = Start(args, environment);
             process.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
             process.BeginOutputReadLine();
-            for (int wait = 0; !Output.Contains("listening on port " + port); wait += 50)
+            if (!WaitForOutput("listening on port " + port).Contains("listening on port " + port))
             {
-                if (process.HasExited || wait > 30000)
-                {
-                    throw new InvalidOperationException("EMIS_GRPC did not start: " + Output);
-                }
-                Thread.Sleep(50);
+                throw new InvalidOperationException("EMIS_GRPC did not start: " + Output);
             }
             channel = new Channel("localhost", port, ChannelCredentials.Insecure);
         }
 
-        public static EmisServer WithApiCredentials(IDictionary<string, string> environment, string apiUsername, string apiPassword)
+        public static EmisServer WithEnvironment(IDictionary<string, string> environment, params string[] apiCredentials)
         {
-            return new EmisServer(environment, apiUsername, apiPassword);
+            return new EmisServer(environment, apiCredentials);
         }
 
         public string Output
         {
             get { lock (output) return output.ToString(); }
+        }
+
+        // The program's output once it holds the text that many times, it has ended or 30 s have passed.
+        public string WaitForOutput(string text, int times = 1)
+        {
+            for (int wait = 0; Regex.Matches(Output, Regex.Escape(text)).Count < times && !process.HasExited && wait < 30000; wait += 50)
+            {
+                Thread.Sleep(50);
+            }
+            return Output;
         }
 
         public TResponse Call<TRequest, TResponse>(string name, TRequest request)
