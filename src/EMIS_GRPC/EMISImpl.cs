@@ -28,6 +28,8 @@ namespace EMIS_GRPC {
             return DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss.fff");
         }
 
+        // Calls run concurrently: one logon at a time, and no call reads the session while it is reset.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private string getEMISSession(bool retry = false)
         {
             if (retry)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using EMISGRPC;
 using Grpc.Core;
 using Xunit;
@@ -32,6 +33,19 @@ namespace EMIS_GRPC.Tests
 
                 Assert.Equal(1, user.Outcome);
                 Assert.Contains(logon, server.WaitForOutput(logon));
+            }
+        }
+
+        [Fact]
+        public void ConcurrentFirstCallsShareOneLogon()
+        {
+            using (var server = EmisServer.WithEnvironment(Required, "api-user", "api-secret"))
+            {
+                var users = new CurrentUserResponse[8];
+                Parallel.For(0, users.Length, new ParallelOptions { MaxDegreeOfParallelism = users.Length }, i => users[i] = CurrentUser(server));
+
+                Assert.All(users, user => Assert.Equal((1, users[0].SessionID), (user.Outcome, user.SessionID)));
+                Assert.Single(Regex.Matches(server.WaitForOutput("Replying to GetCurrentUser at", users.Length), "Calling InitializeWithID"));
             }
         }
 
