@@ -13,9 +13,9 @@ namespace EMIS_GRPC {
         private string ApiUsername;
         private string ApiPassword;
        private string sessionid = "";
-        public EMISImpl(dynamic pp, string ipAddress, string emisOrg, string supplierId, string ApiUsername, string ApiPassword)
+        public EMISImpl(dynamic patientAccess, string ipAddress, string emisOrg, string supplierId, string ApiUsername, string ApiPassword)
         {
-            this.emis = pp;
+            this.emis = patientAccess;
             this.ipAddress = ipAddress;
             this.emisOrgId = emisOrg;
             this.supplierId = supplierId;

@@ -24,11 +24,11 @@ namespace EMIS_GRPC
                 // Convert.ToInt32 throws on non-numeric or out-of-range text, which also ends
                 // startup with exit code 1.
                 int port = Convert.ToInt32(args[2]);
-                string argument4 = args.Length > 4 ? args[4] : "";
-                string argument5 = args.Length > 5 ? args[5] : "";
+                string apiUsername = args.Length > 4 ? args[4] : "";
+                string apiPassword = args.Length > 5 ? args[5] : "";
 
                 Server server = new Server();
-                server.Services.Add(EMISGRPC.EMIS.BindService(new EMISImpl(patientAccess, host, cdb, supplierId, argument4, argument5)));
+                server.Services.Add(EMISGRPC.EMIS.BindService(new EMISImpl(patientAccess, host, cdb, supplierId, apiUsername, apiPassword)));
                 // Binding to localhost limits callers to this workstation.
                 server.Ports.Add(new ServerPort("localhost", port, ServerCredentials.Insecure));
                 server.Start();
