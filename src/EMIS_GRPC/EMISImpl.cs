@@ -47,7 +47,7 @@ namespace EMIS_GRPC {
                 string userName;
                 string sessionID;
 
-                Console.WriteLine("Calling InitializeWithID, params [ipAddress: '" + this.ipAddress.ToString() + "', CDB: '" + this.emisOrgId.ToString() + "', supplierId: '" + this.supplierId.ToString() + "']");
+                Console.WriteLine("Calling InitializeWithID, params [ipAddress: '" + this.ipAddress + "', CDB: '" + this.emisOrgId + "', supplierId: '" + this.supplierId + "']");
                 this.emis.InitializeWithID(2, this.ipAddress, "", "", this.emisOrgId, this.supplierId, out logonOutcomeCredentials, out error1, out sourceSystem, out userName, out error2, out logonOutcome, out sessionID);
                 Console.WriteLine("Attempted to login to EMIS [ sessionID: " + sessionID + " ]" + logonOutcome.ToString() + " - " + error2);
                 if (logonOutcome == 1 && this.ApiUsername != "" && this.ApiPassword != "")
